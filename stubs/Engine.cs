@@ -115,9 +115,9 @@ namespace UnityEngine
 			mover.position = to;
 			List<Collider> after = Touching(self, to).Where(c => c.isTrigger).ToList();
 			foreach (Collider left in before.Except(after))
-				SendAll(left.gameObject.components.OfType<MonoBehaviour>().ToList(), "OnTriggerExit", self);
+				SendAll(left.gameObject, "OnTriggerExit", self);
 			foreach (Collider reached in after.Except(before))
-				SendAll(reached.gameObject.components.OfType<MonoBehaviour>().ToList(), "OnTriggerEnter", self);
+				SendAll(reached.gameObject, "OnTriggerEnter", self);
 		}
 
 		/// <summary>
@@ -129,7 +129,7 @@ namespace UnityEngine
 			Collider hit = Colliders().Where(c => !c.isTrigger && Math.Abs(c.transform.position.x - point.x) < 2.5f && Math.Abs(c.transform.position.z - point.z) < 2.5f)
 				.OrderByDescending(c => c.transform.position.y).FirstOrDefault();
 			if (hit != null)
-				SendAll(hit.gameObject.components.OfType<MonoBehaviour>().ToList(), "OnMouseDown");
+				SendAll(hit.gameObject, "OnMouseDown");
 		}
 
 		/// <summary>
@@ -162,6 +162,11 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour script in scripts)
 				Send(script, message, args);
+		}
+
+		internal static void SendAll(GameObject target, string message, params object[] args)
+		{
+			SendAll(target.components.OfType<MonoBehaviour>().ToList(), message, args);
 		}
 
 		static List<MonoBehaviour> Scripts()

@@ -30,8 +30,7 @@ namespace UnityEngine
 					renderer.material = (Material)renderer.material.MemberwiseClone();
 				copy.components.Add(clone);
 			}
-			foreach (MonoBehaviour script in copy.components.OfType<MonoBehaviour>().ToList())
-				Engine.Send(script, "Main");
+			Engine.SendAll(copy, "Main");
 			return original == source ? copy : copy.components[source.components.IndexOf((Component)original)];
 		}
 

@@ -137,11 +137,13 @@ public class GameTests
 	[Fact]
 	public void SaveStoresTheMazeThatTheMenuShowsAndPlays()
 	{
-		Do("click build", "click 10x10", "click end point", "pick 0 1", "click walls", "pick 1 0", "click test", "walk e", "click save");
-		string saved = "0,0,0,1,0000000000,1000000000," + string.Join(",", Enumerable.Repeat("0000000000", 8));
+		Do("click build", "click 10x10", "click start point", "pick 0 2", "click end point", "pick 0 1", "click walls", "pick 1 0");
+		Do("click test", "walk w", "click save");
+		string saved = "0,2,0,1,0000000000,1000000000," + string.Join(",", Enumerable.Repeat("0000000000", 8));
 		Assert.Equal(saved, PlayerPrefs.GetString("maze", null));
 		Assert.True(Drawn(saved));
 		Do("click play");
+		Assert.Equal(new Vector3(10, 5, 0), Named("player(Clone)").Single().transform.position);
 		Assert.Equal(new Vector3(5, 5, 0), Named("end(Clone)").Single().transform.position);
 		Assert.Equal(new Vector3(0, 5, -5), Named("mazeBlock(Clone)").Single().transform.position);
 	}
