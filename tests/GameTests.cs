@@ -50,14 +50,6 @@ public class GameTests
 		return GUI.drawn.Any(c => c.text == text);
 	}
 
-	/// <summary>
-	/// Types a maze into the menu's field, then plays it.
-	/// </summary>
-	void Play(string maze)
-	{
-		Do("click clear", "click 350 572", "type " + maze, "click play");
-	}
-
 	[Fact]
 	public void MenuStoresTheLayoutThenTheTypedMazeAndLoadsTheBuilder()
 	{
@@ -176,7 +168,7 @@ public class GameTests
 	[Fact]
 	public void SwitchesToggleTheirGatesOnceAWhileAndTheEndFreesTheCursor()
 	{
-		Play("0,0,0,3,0A302");
+		Do("click clear", "click 350 572", "type 0,0,0,3,0A302", "click play");
 		Assert.Equal(5, At(0, 2, "red gate(Clone)").transform.position.y);
 		Assert.Equal(0, At(0, 4, "red gate(Clone)").transform.position.y);
 		Do("walk e", "walk w", "walk e");
