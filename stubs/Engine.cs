@@ -106,14 +106,14 @@ namespace UnityEngine
 		{
 			Collider self = mover.gameObject.Get<Collider>();
 			Vector3 to = mover.position + by;
-			if (Touching(self, to).Any(c => !c.isTrigger))
+			List<Collider> after = Touching(self, to).ToList();
+			if (after.Any(c => !c.isTrigger))
 			{
 				Out.WriteLine("step refused");
 				return;
 			}
 			List<Collider> before = Touching(self, mover.position).Where(c => c.isTrigger).ToList();
 			mover.position = to;
-			List<Collider> after = Touching(self, to).Where(c => c.isTrigger).ToList();
 			foreach (Collider left in before.Except(after))
 				SendAll(left.gameObject, "OnTriggerExit", self);
 			foreach (Collider reached in after.Except(before))
