@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class bend : MonoBehaviour
 {
-  private Transform mainobj;
+  public Transform mainobj;
   public bend()
   {
   }

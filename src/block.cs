@@ -4,8 +4,8 @@ using UnityEngine;
 [System.Serializable]
 public class block : MonoBehaviour
 {
-  private int row;
-  private int col;
+  public int row;
+  public int col;
   public Texture2D blackt;
   public Texture2D whitet;
   public Texture2D rg;
@@ -24,12 +24,12 @@ public class block : MonoBehaviour
   public virtual void OnMouseDown()
   {
     // main.a applies the current tool to this cell and returns the cell's new code, or null while
-    // playing; null matches no branch below, so only the old switch is removed.
+    // playing; null matches no branch below, and the old switch is kept.
     string result = ((main)Camera.main.transform.GetComponent("main")).a(row, col);
     Debug.Log(result);
     // Any earlier switch on this cell is removed first, so each click leaves at most one switch
     // here.
-    if ((ns != (Transform)null))
+    if ((ns != (Transform)null) && (result != null))
       UnityEngine.Object.Destroy(ns.gameObject);
     // Codes 0 and 1 are plain cells: 1 is a wall raised to height 5, 0 a floor at height 0, and
     // neither acts as a gate.

@@ -17,7 +17,7 @@ public class gate : MonoBehaviour
 	/// <summary>
 	/// main must hold a gatemain component before Update runs, since every gate code reads it.
 	/// </summary>
-	private Transform main;
+	public Transform main;
 
 	private bool red;
 

@@ -10,13 +10,13 @@ public class gatemain : MonoBehaviour
 	/// Shared state for every gate and switch that references this object; nothing here changes it
 	/// except reset.
 	/// </summary>
-	private bool red;
+	public bool red;
 
-	private bool green;
+	public bool green;
 
-	private bool blue;
+	public bool blue;
 
-	private bool yellow;
+	public bool yellow;
 
 	/// <summary>
 	/// Lowers all four colour flags at once; gates follow on their next Update.

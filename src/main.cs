@@ -26,8 +26,8 @@ public class main : MonoBehaviour
   public Transform wa;
   private Transform playerobj;
   public Transform playerprefab;
-  private bool playing;
-  private bool canSave;
+  public bool playing;
+  public bool canSave;
   private string helptext;
   private string testtext;
   /// <summary>

@@ -6,7 +6,7 @@ using Boo.Lang.Runtime;
 [System.Serializable]
 public class movecam : MonoBehaviour
 {
-		private float msize;
+		public float msize;
 
 		public virtual void FixedUpdate()
 		{

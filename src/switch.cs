@@ -25,7 +25,7 @@ public class @switch : MonoBehaviour
 	/// <summary>
 	/// Multiplies the light intensity: 1 when idle, 2 while pressed.
 	/// </summary>
-	private int li = 1;
+	public int li = 1;
 
 	public virtual void Update()
 	{
