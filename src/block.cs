@@ -29,7 +29,7 @@ public class block : MonoBehaviour
     Debug.Log(result);
     // Any earlier switch on this cell is removed first, so each click leaves at most one switch
     // here.
-    if ((ns != (Transform)null) && (result != null))
+    if ((ns != null) && (result != null))
       UnityEngine.Object.Destroy(ns.gameObject);
     // Codes 0 and 1 are plain cells: 1 is a wall raised to height 5, 0 a floor at height 0, and
     // neither acts as a gate.

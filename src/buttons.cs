@@ -34,7 +34,7 @@ public class buttons : MonoBehaviour
   {
     if (!this.locked)
     {
-      if (UnityEngine.GUI.Button(new Rect((float) (UnityEngine.Screen.width - 60), (float) 40, (float) 50, (float) 20), this.textval))
+      if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width - 60, 40, 50, 20), this.textval))
       {
         // With quitGame set, the button opens a relative quit page instead of loading scene 0.
         if ((this.quitGame == true))
@@ -44,7 +44,7 @@ public class buttons : MonoBehaviour
       }
     }
     else
-      UnityEngine.GUI.Label(new Rect((float) (UnityEngine.Screen.width / 2 - 100), (float) 0, (float) 200, (float) 25), "Press Esc to unlock mouse");
+      UnityEngine.GUI.Label(new Rect(UnityEngine.Screen.width / 2 - 100, 0, 200, 25), "Press Esc to unlock mouse");
   }
 
   public virtual void Main()

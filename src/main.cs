@@ -61,10 +61,10 @@ public class main : MonoBehaviour
         // Every cell starts as "0"; a maze row is its cells joined by single spaces, such as "0 0
         // 1".
         cells[col] = "0";
-        Transform blockObj = ((Transform)UnityEngine.Object.Instantiate(this.mBlock, new Vector3((float) (col * 5), (float) 0, (float) (row * -5)), Quaternion.identity));
-        RuntimeServices.SetProperty(blockObj.GetComponent("block"), "row", (object) row);
-        RuntimeServices.SetProperty(blockObj.GetComponent("block"), "col", (object) col);
-        RuntimeServices.SetProperty(blockObj.GetComponent("gate"), "main", (object) Camera.main.transform);
+        Transform blockObj = ((Transform)UnityEngine.Object.Instantiate(this.mBlock, new Vector3(col * 5, 0, row * -5), Quaternion.identity));
+        RuntimeServices.SetProperty(blockObj.GetComponent("block"), "row", row);
+        RuntimeServices.SetProperty(blockObj.GetComponent("block"), "col", col);
+        RuntimeServices.SetProperty(blockObj.GetComponent("gate"), "main", Camera.main.transform);
       }
       this.maze[row] = string.Join(" ", cells);
     }
@@ -75,20 +75,20 @@ public class main : MonoBehaviour
       if ((wallRow == -1) || (wallRow == rows))
       {
         for (int wallCol = -1; (wallCol <= colums); ++wallCol)
-          UnityEngine.Object.Instantiate(this.wa, new Vector3((float) (wallCol * 5), (float) 5, (float) (wallRow * -5)), Quaternion.identity);
+          UnityEngine.Object.Instantiate(this.wa, new Vector3(wallCol * 5, 5, wallRow * -5), Quaternion.identity);
       }
       else
       {
-        UnityEngine.Object.Instantiate(this.wa, new Vector3((float) -5, (float) 5, (float) (wallRow * -5)), Quaternion.identity);
-        UnityEngine.Object.Instantiate(this.wa, new Vector3((float) colums * 5, (float) 5, (float) (wallRow * -5)), Quaternion.identity);
+        UnityEngine.Object.Instantiate(this.wa, new Vector3(-5, 5, wallRow * -5), Quaternion.identity);
+        UnityEngine.Object.Instantiate(this.wa, new Vector3(colums * 5, 5, wallRow * -5), Quaternion.identity);
       }
     }
-    this.ast = ((Transform)UnityEngine.Object.Instantiate(this.st, new Vector3((float) 0, (float) 5, (float) 0), Quaternion.identity));
+    this.ast = ((Transform)UnityEngine.Object.Instantiate(this.st, new Vector3(0, 5, 0), Quaternion.identity));
     this.start = new int[2];
     // Start defaults to the top-left cell and end to the bottom-right one.
-    this.aen = ((Transform)UnityEngine.Object.Instantiate(this.en, new Vector3((float) (colums - 1) * 5, (float) 5, (float) (rows - 1) * -5), Quaternion.identity));
+    this.aen = ((Transform)UnityEngine.Object.Instantiate(this.en, new Vector3((colums - 1) * 5, 5, (rows - 1) * -5), Quaternion.identity));
     // The end marker gets this transform so that touching it can call addoption.
-    RuntimeServices.SetProperty(this.aen.GetComponent("bend"), "mainobj", (object) this.transform);
+    RuntimeServices.SetProperty(this.aen.GetComponent("bend"), "mainobj", this.transform);
     this.end = new int[]{rows - 1, colums - 1};
   }
 
@@ -124,7 +124,7 @@ public class main : MonoBehaviour
             if ((this.end[0] != row) || (this.end[1] != col))
             {
               this.start = new int[]{row, col};
-              this.ast.position = new Vector3((float) (this.start[1] * 5), (float) 5, (float) (this.start[0] * -5));
+              this.ast.position = new Vector3(this.start[1] * 5, 5, this.start[0] * -5);
             }
           }
         }
@@ -138,7 +138,7 @@ public class main : MonoBehaviour
             if ((this.end[0] != row) || (this.end[1] != col))
             {
               this.end = new int[]{row, col};
-              this.aen.position = new Vector3((float) (this.end[1] * 5), (float) 5, (float) (this.end[0] * -5));
+              this.aen.position = new Vector3(this.end[1] * 5, 5, this.end[0] * -5);
             }
           }
         }
@@ -262,26 +262,26 @@ public class main : MonoBehaviour
     {
       if (!this.playing)
       {
-        UnityEngine.GUI.Box(new Rect((float) 0, (float) 0, (float) UnityEngine.Screen.width, (float) 120), string.Empty);
-        this.tbi = UnityEngine.GUI.Toolbar(new Rect((float) 25, (float) 25, (float) 416, (float) 20), this.tbi, this.toolbarStrings);
+        UnityEngine.GUI.Box(new Rect(0, 0, UnityEngine.Screen.width, 120), string.Empty);
+        this.tbi = UnityEngine.GUI.Toolbar(new Rect(25, 25, 416, 20), this.tbi, this.toolbarStrings);
         // The colour bar shows only for the gate and switch tools; the open or closed bar only for
         // gates.
         if ((this.tbi > 2))
         {
-          this.tbi2 = UnityEngine.GUI.Toolbar(new Rect((float) 25, (float) 50, (float) 250, (float) 20), this.tbi2, this.toolbarStrings2);
+          this.tbi2 = UnityEngine.GUI.Toolbar(new Rect(25, 50, 250, 20), this.tbi2, this.toolbarStrings2);
           if ((this.tbi == 3))
-            this.tbi3 = UnityEngine.GUI.Toolbar(new Rect((float) 25, (float) 75, (float) 250, (float) 20), this.tbi3, this.toolbarStrings3);
+            this.tbi3 = UnityEngine.GUI.Toolbar(new Rect(25, 75, 250, 20), this.tbi3, this.toolbarStrings3);
         }
-        UnityEngine.GUI.Label(new Rect((float) 280, (float) 50, (float) (UnityEngine.Screen.width - 395), (float) 55), this.helptext);
+        UnityEngine.GUI.Label(new Rect(280, 50, UnityEngine.Screen.width - 395, 55), this.helptext);
       }
-      if (UnityEngine.GUI.Button(new Rect((float) (UnityEngine.Screen.width - 110), (float) 25, (float) 100, (float) 20), this.testtext))
+      if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width - 110, 25, 100, 20), this.testtext))
       {
         if (!this.playing)
         {
           this.playing = true;
           // gatemain is reset on entering and on leaving test play.
           UnityRuntimeServices.Invoke(UnityEngine.Camera.main.GetComponent("gatemain"), "reset", new object[0], typeof(MonoBehaviour));
-          this.playerobj = ((Transform)UnityEngine.Object.Instantiate(this.playerprefab, new Vector3((float) (this.start[1] * 5), (float) 5, (float) (this.start[0] * -5)), Quaternion.identity));
+          this.playerobj = ((Transform)UnityEngine.Object.Instantiate(this.playerprefab, new Vector3(this.start[1] * 5, 5, this.start[0] * -5), Quaternion.identity));
         }
         else
         {
@@ -296,9 +296,9 @@ public class main : MonoBehaviour
           this.canSave = false;
         }
       }
-      if (UnityEngine.GUI.Button(new Rect((float) (UnityEngine.Screen.width - 110), (float) 75, (float) 100, (float) 20), "quit"))
+      if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width - 110, 75, 100, 20), "quit"))
         UnityEngine.Application.LoadLevel(0);
-      if ((this.canSave && UnityEngine.GUI.Button(new Rect((float) (UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 4), (float) (UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 4), (float) (UnityEngine.Screen.width / 2), (float) (UnityEngine.Screen.height / 2)), "save")))
+      if ((this.canSave && UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 4, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2), "save")))
         this.save();
     }
   }

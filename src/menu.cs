@@ -23,16 +23,16 @@ public class menu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 30), (float)(Screen.height / 2 - 50), (float)60, (float)25), "play"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 30, Screen.height / 2 - 50, 60, 25), "play"))
 			Application.LoadLevel(1);
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 30), (float)(Screen.height / 2 + 25), (float)60, (float)25), "build"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 30, Screen.height / 2 + 25, 60, 25), "build"))
 			Application.LoadLevel(2);
 		// The text field is saved every GUI pass, so each keystroke edits the stored maze
 		// directly.
-		PlayerPrefs.SetString("maze", GUI.TextField(new Rect((float)5, (float)(Screen.height - 40), (float)(Screen.width - 110), (float)25), PlayerPrefs.GetString("maze", string.Empty)));
+		PlayerPrefs.SetString("maze", GUI.TextField(new Rect(5, Screen.height - 40, Screen.width - 110, 25), PlayerPrefs.GetString("maze", string.Empty)));
 		// Clearing removes the key; Start restores the built-in layout the next time this scene
 		// loads.
-		if (GUI.Button(new Rect((float)(Screen.width - 105), (float)(Screen.height - 40), (float)100, (float)25), "clear"))
+		if (GUI.Button(new Rect(Screen.width - 105, Screen.height - 40, 100, 25), "clear"))
 			PlayerPrefs.DeleteKey("maze");
 	}
 
