@@ -17,7 +17,7 @@ public class buttons : MonoBehaviour
   {
     // locked follows the cursor lock every frame, so the return button shows whenever the mouse is
     // free.
-    if ((UnityEngine.Screen.lockCursor == true))
+    if (UnityEngine.Screen.lockCursor)
       this.locked = true;
     else
       this.locked = false;
@@ -37,7 +37,7 @@ public class buttons : MonoBehaviour
       if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width - 60, 40, 50, 20), this.textval))
       {
         // With quitGame set, the button opens a relative quit page instead of loading scene 0.
-        if ((this.quitGame == true))
+        if (this.quitGame)
           UnityEngine.Application.OpenURL("../../quit.html");
         else
           UnityEngine.Application.LoadLevel(0);
@@ -54,9 +54,9 @@ public class buttons : MonoBehaviour
     else
       this.full = "full";
     // quitGame changes only the label here, from return to quit.
-    if ((this.quitGame == true))
+    if (this.quitGame)
       this.textval = "quit";
-    if ((UnityEngine.Screen.lockCursor == true))
+    if (UnityEngine.Screen.lockCursor)
       this.locked = true;
   }
 }

@@ -53,15 +53,15 @@ public class main : MonoBehaviour
   {
     this.showTB = true;
     this.maze = new string[rows];
-    for (int row = 0; (row < rows); ++row)
+    for (int row = 0; row < rows; ++row)
     {
       string[] cells = new string[colums];
-      for (int col = 0; (col < colums); ++col)
+      for (int col = 0; col < colums; ++col)
       {
         // Every cell starts as "0"; a maze row is its cells joined by single spaces, such as "0 0
         // 1".
         cells[col] = "0";
-        Transform blockObj = ((Transform)UnityEngine.Object.Instantiate(this.mBlock, new Vector3(col * 5, 0, row * -5), Quaternion.identity));
+        Transform blockObj = (Transform)UnityEngine.Object.Instantiate(this.mBlock, new Vector3(col * 5, 0, row * -5), Quaternion.identity);
         RuntimeServices.SetProperty(blockObj.GetComponent("block"), "row", row);
         RuntimeServices.SetProperty(blockObj.GetComponent("block"), "col", col);
         RuntimeServices.SetProperty(blockObj.GetComponent("gate"), "main", Camera.main.transform);
@@ -70,11 +70,11 @@ public class main : MonoBehaviour
     }
     // A ring of wall blocks circles the grid one cell past every edge; for 10x10 the top and
     // bottom rows run from column -1 to 10.
-    for (int wallRow = -1; (wallRow <= rows); ++wallRow)
+    for (int wallRow = -1; wallRow <= rows; ++wallRow)
     {
       if ((wallRow == -1) || (wallRow == rows))
       {
-        for (int wallCol = -1; (wallCol <= colums); ++wallCol)
+        for (int wallCol = -1; wallCol <= colums; ++wallCol)
           UnityEngine.Object.Instantiate(this.wa, new Vector3(wallCol * 5, 5, wallRow * -5), Quaternion.identity);
       }
       else
@@ -83,10 +83,10 @@ public class main : MonoBehaviour
         UnityEngine.Object.Instantiate(this.wa, new Vector3(colums * 5, 5, wallRow * -5), Quaternion.identity);
       }
     }
-    this.ast = ((Transform)UnityEngine.Object.Instantiate(this.st, new Vector3(0, 5, 0), Quaternion.identity));
+    this.ast = (Transform)UnityEngine.Object.Instantiate(this.st, new Vector3(0, 5, 0), Quaternion.identity);
     this.start = new int[2];
     // Start defaults to the top-left cell and end to the bottom-right one.
-    this.aen = ((Transform)UnityEngine.Object.Instantiate(this.en, new Vector3((colums - 1) * 5, 5, (rows - 1) * -5), Quaternion.identity));
+    this.aen = (Transform)UnityEngine.Object.Instantiate(this.en, new Vector3((colums - 1) * 5, 5, (rows - 1) * -5), Quaternion.identity);
     // The end marker gets this transform so that touching it can call addoption.
     RuntimeServices.SetProperty(this.aen.GetComponent("bend"), "mainobj", this.transform);
     this.end = new int[]{rows - 1, colums - 1};
@@ -266,10 +266,10 @@ public class main : MonoBehaviour
         this.tbi = UnityEngine.GUI.Toolbar(new Rect(25, 25, 416, 20), this.tbi, this.toolbarStrings);
         // The colour bar shows only for the gate and switch tools; the open or closed bar only for
         // gates.
-        if ((this.tbi > 2))
+        if (this.tbi > 2)
         {
           this.tbi2 = UnityEngine.GUI.Toolbar(new Rect(25, 50, 250, 20), this.tbi2, this.toolbarStrings2);
-          if ((this.tbi == 3))
+          if (this.tbi == 3)
             this.tbi3 = UnityEngine.GUI.Toolbar(new Rect(25, 75, 250, 20), this.tbi3, this.toolbarStrings3);
         }
         UnityEngine.GUI.Label(new Rect(280, 50, UnityEngine.Screen.width - 395, 55), this.helptext);
@@ -281,7 +281,7 @@ public class main : MonoBehaviour
           this.playing = true;
           // gatemain is reset on entering and on leaving test play.
           UnityRuntimeServices.Invoke(UnityEngine.Camera.main.GetComponent("gatemain"), "reset", new object[0], typeof(MonoBehaviour));
-          this.playerobj = ((Transform)UnityEngine.Object.Instantiate(this.playerprefab, new Vector3(this.start[1] * 5, 5, this.start[0] * -5), Quaternion.identity));
+          this.playerobj = (Transform)UnityEngine.Object.Instantiate(this.playerprefab, new Vector3(this.start[1] * 5, 5, this.start[0] * -5), Quaternion.identity);
         }
         else
         {
@@ -298,7 +298,7 @@ public class main : MonoBehaviour
       }
       if (UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width - 110, 75, 100, 20), "quit"))
         UnityEngine.Application.LoadLevel(0);
-      if ((this.canSave && UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 4, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2), "save")))
+      if (this.canSave && UnityEngine.GUI.Button(new Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 4, UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2), "save"))
         this.save();
     }
   }
@@ -309,7 +309,7 @@ public class main : MonoBehaviour
     // Format is startRow,startCol,endRow,endCol followed by one field per maze row with its cells
     // joined without separators; a 2x2 grid gives "0,0,1,1,00,00".
     data = data + this.start[0] + "," + this.start[1] + "," + this.end[0] + "," + this.end[1] + ",";
-    for (int i = 0; (i < this.maze.Length); ++i)
+    for (int i = 0; i < this.maze.Length; ++i)
     {
       string[] cells = this.maze[i].Split(new char[]{' '});
       data = data + string.Join(string.Empty, cells);

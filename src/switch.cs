@@ -31,7 +31,7 @@ public class @switch : MonoBehaviour
 	{
 		// Returns to the idle look only once the cooldown is over and nothing stands on the
 		// switch.
-		if (!(Time.time <= td) && !ent)
+		if (Time.time > td && !ent)
 		{
 			transform.renderer.material = m1;
 			light.intensity = 1 * li;
@@ -42,7 +42,7 @@ public class @switch : MonoBehaviour
 	{
 		// Entries during the two-second cooldown after a leave are ignored, so stepping off and on
 		// cannot flip a flag twice.
-		if (!(Time.time <= td))
+		if (Time.time > td)
 		{
 			ent = true;
 			transform.renderer.material = m2;
@@ -69,7 +69,7 @@ public class @switch : MonoBehaviour
 
 	public virtual void OnTriggerExit()
 	{
-		if (!(Time.time <= td) && ent)
+		if (Time.time > td && ent)
 		{
 			// The cooldown starts on leaving, not on entering.
 			td = Time.time + 2;
