@@ -305,10 +305,9 @@ public class main : MonoBehaviour
 
   public virtual void save()
   {
-    string data = string.Empty;
     // Format is startRow,startCol,endRow,endCol followed by one field per maze row with its cells
     // joined without separators; a 2x2 grid gives "0,0,1,1,00,00".
-    data = data + this.start[0] + "," + this.start[1] + "," + this.end[0] + "," + this.end[1] + ",";
+    string data = this.start[0] + "," + this.start[1] + "," + this.end[0] + "," + this.end[1] + ",";
     for (int i = 0; i < this.maze.Length; ++i)
     {
       string[] cells = this.maze[i].Split(new char[]{' '});
