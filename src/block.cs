@@ -23,9 +23,9 @@ public class block : MonoBehaviour
 
   public virtual void OnMouseDown()
   {
-    // main.a applies the current tool to this cell and returns the cell's new code, or null while
-    // playing; null matches no branch below, and the old switch is kept.
-    string result = ((main)Camera.main.transform.GetComponent("main")).a(row, col);
+    // main.applytool applies the current tool to this cell and returns the cell's new code, or null
+    // while playing; null matches no branch below, and the old switch is kept.
+    string result = ((main)Camera.main.transform.GetComponent("main")).applytool(row, col);
     Debug.Log(result);
     // Any earlier switch on this cell is removed first, so each click leaves at most one switch
     // here.

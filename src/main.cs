@@ -31,7 +31,7 @@ public class main : MonoBehaviour
   private string helptext;
   private string testtext;
   /// <summary>
-  /// The "open" and "closed" names line up with tbi3 values 0 and 1, which a adds to each gate
+  /// The "open" and "closed" names line up with tbi3 values 0 and 1, which applytool adds to each gate
   /// colour's base code.
   /// </summary>
   public main()
@@ -96,7 +96,7 @@ public class main : MonoBehaviour
   /// Edits only while not playing; the start and end cells can never be given a wall, gate or
   /// switch.
   /// </summary>
-  public virtual string a(int row, int col)
+  public virtual string applytool(int row, int col)
   {
     if (!this.playing)
     {
