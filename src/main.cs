@@ -46,17 +46,17 @@ public class main : MonoBehaviour
   }
 
   /// <summary>
-  /// Builds a rows by colums grid with 5 units between cells; rows go down negative z, so cell
+  /// Builds a rows by columns grid with 5 units between cells; rows go down negative z, so cell
   /// (2,3) sits at x 15, z -10.
   /// </summary>
-  public virtual void startmaze(int rows, int colums)
+  public virtual void startmaze(int rows, int columns)
   {
     this.showTB = true;
     this.maze = new string[rows];
     for (int row = 0; row < rows; ++row)
     {
-      string[] cells = new string[colums];
-      for (int col = 0; col < colums; ++col)
+      string[] cells = new string[columns];
+      for (int col = 0; col < columns; ++col)
       {
         // Every cell starts as "0"; a maze row is its cells joined by single spaces, such as "0 0
         // 1".
@@ -74,22 +74,22 @@ public class main : MonoBehaviour
     {
       if ((wallRow == -1) || (wallRow == rows))
       {
-        for (int wallCol = -1; wallCol <= colums; ++wallCol)
+        for (int wallCol = -1; wallCol <= columns; ++wallCol)
           UnityEngine.Object.Instantiate(this.wa, new Vector3(wallCol * 5, 5, wallRow * -5), Quaternion.identity);
       }
       else
       {
         UnityEngine.Object.Instantiate(this.wa, new Vector3(-5, 5, wallRow * -5), Quaternion.identity);
-        UnityEngine.Object.Instantiate(this.wa, new Vector3(colums * 5, 5, wallRow * -5), Quaternion.identity);
+        UnityEngine.Object.Instantiate(this.wa, new Vector3(columns * 5, 5, wallRow * -5), Quaternion.identity);
       }
     }
     this.ast = (Transform)UnityEngine.Object.Instantiate(this.st, new Vector3(0, 5, 0), Quaternion.identity);
     this.start = new int[2];
     // Start defaults to the top-left cell and end to the bottom-right one.
-    this.aen = (Transform)UnityEngine.Object.Instantiate(this.en, new Vector3((colums - 1) * 5, 5, (rows - 1) * -5), Quaternion.identity);
+    this.aen = (Transform)UnityEngine.Object.Instantiate(this.en, new Vector3((columns - 1) * 5, 5, (rows - 1) * -5), Quaternion.identity);
     // The end marker gets this transform so that touching it can call addoption.
     RuntimeServices.SetProperty(this.aen.GetComponent("bend"), "mainobj", this.transform);
-    this.end = new int[]{rows - 1, colums - 1};
+    this.end = new int[]{rows - 1, columns - 1};
   }
 
   /// <summary>
