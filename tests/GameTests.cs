@@ -1,4 +1,4 @@
-// The jobs, driven through host/'s scenes and commands as a player drives the game.
+// Menu, builder and player, driven through host/'s scenes and commands as a player drives them.
 using System.IO;
 using System.Linq;
 using Boo.Lang.Runtime;
