@@ -31,8 +31,8 @@ public class main : MonoBehaviour
   private string helptext;
   private string testtext;
   /// <summary>
-  /// The "open" and "closed" names line up with tbi3 values 0 and 1, which applytool adds to each gate
-  /// colour's base code.
+  /// The "open" and "closed" names line up with tbi3 values 0 and 1, which applytool adds to each
+  /// gate colour's base code.
   /// </summary>
   public main()
   {
